@@ -74,10 +74,13 @@ public class FreeCamera : MonoBehaviour
             upForce *= 4;
         }
 
-        // There is no lower y check, so the body is never pushed back up from below the area.
         if ( transform.position.y > boundsCenter.y + moveArea.y )
         {
             upForce.y -= snapToAreaForce;
+        }
+        if ( transform.position.y < boundsCenter.y - moveArea.y )
+        {
+            upForce.y += snapToAreaForce;
         }
 
         if ( transform.position.x > boundsCenter.x + moveArea.x )
