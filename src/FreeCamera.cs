@@ -65,45 +65,44 @@ public class FreeCamera : MonoBehaviour
         moveForce.x = Input.GetAxis( "Horizontal" ) * force.x;
         moveForce.z = Input.GetAxis( "Vertical" ) * force.z;
 
-        Vector3 upForce = Vector3.zero;
-        upForce.y = Input.GetAxis( "Upward" ) * force.y;
+        Vector3 worldForce = Vector3.zero;
+        worldForce.y = Input.GetAxis( "Upward" ) * force.y;
 
         if ( Input.GetKey( KeyCode.LeftShift ) )
         {
             moveForce *= 4;
-            upForce *= 4;
+            worldForce *= 4;
         }
 
         if ( transform.position.y > boundsCenter.y + moveArea.y )
         {
-            upForce.y -= snapToAreaForce;
+            worldForce.y -= snapToAreaForce;
         }
         if ( transform.position.y < boundsCenter.y - moveArea.y )
         {
-            upForce.y += snapToAreaForce;
+            worldForce.y += snapToAreaForce;
         }
 
         if ( transform.position.x > boundsCenter.x + moveArea.x )
         {
-            upForce.x -= snapToAreaForce;
+            worldForce.x -= snapToAreaForce;
         }
         if ( transform.position.x < boundsCenter.x - moveArea.x )
         {
-            upForce.x += snapToAreaForce;
+            worldForce.x += snapToAreaForce;
         }
 
         if ( transform.position.z > boundsCenter.z + moveArea.z )
         {
-            upForce.z -= snapToAreaForce;
+            worldForce.z -= snapToAreaForce;
         }
         if ( transform.position.z < boundsCenter.z - moveArea.z )
         {
-            upForce.z += snapToAreaForce;
+            worldForce.z += snapToAreaForce;
         }
 
         rb.AddRelativeForce( moveForce, ForceMode.VelocityChange );
-        // The boundary push rides on upForce because this applies in world axes, while moveForce
-        // follows the body's own yaw.
-        rb.AddForce( upForce, ForceMode.VelocityChange );
+        // The boundary push rides on worldForce, since moveForce follows the body's own yaw.
+        rb.AddForce( worldForce, ForceMode.VelocityChange );
     }
 }
